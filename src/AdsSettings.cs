@@ -120,6 +120,7 @@ public class AdsSettings : MonoBehaviour {
 
   //Hide Banner Instance
   internal static void HideBannerAd() {
+    MyAdmobScript.HideBanner();
   }
 
   //Update GUI
@@ -154,6 +155,8 @@ public class AdsSettings : MonoBehaviour {
     ChartboostSDK.Chartboost.shouldDisplayRewardedVideo -= shouldDisplayRewardedVideo;
     ChartboostSDK.Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
     ChartboostSDK.Chartboost.didDisplayRewardedVideo -= didDisplayRewardedVideo;
+
+    ChartboostSDK.Chartboost.willDisplayVideo -= willDisplayVideo;
   }
 
   /// <summary>

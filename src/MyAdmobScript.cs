@@ -29,6 +29,7 @@ public class MyAdmobScript : MonoBehaviour {
 
 		RequestInterstial();
 		RequestAdmobRewardBasedVideo();
+		RequestBanner();
   }
 
   // Interstitial only

@@ -7,7 +7,7 @@ using System.Reflection;
 namespace UnityEngine {
   public class Object {
     // Every live component, in the order it was added
-    static List<Component> live = new List<Component>();
+    internal static List<Component> live = new List<Component>();
 
     public string name;
 
@@ -35,14 +35,6 @@ namespace UnityEngine {
         go.Disable();
       }
     }
-
-    internal static void Add(Component c) {
-      live.Add(c);
-    }
-
-    internal static void Remove(Component c) {
-      live.Remove(c);
-    }
   }
 
   public class GameObject : Object {
@@ -57,7 +49,7 @@ namespace UnityEngine {
       T c = new T();
       c.gameObject = this;
       components.Add(c);
-      Add(c);
+      live.Add(c);
       awaking = true;
       Send(c, "Awake");
       Send(c, "OnEnable");
@@ -72,7 +64,7 @@ namespace UnityEngine {
 
     internal void Disable() {
       foreach (Component c in components) {
-        Remove(c);
+        live.Remove(c);
         Send(c, "OnDisable");
       }
     }

@@ -17,7 +17,7 @@ public class AdsSettings : MonoBehaviour {
 
   static string admobBannerIDIOS = "YOUR_ADMOB_BANNER_ID_IOS";
   static string admobInterstialIDIOS = "YOUR_ADMOB_INTERSTITIAL_ID_IOS";
-  static string admobRewardedVideoIOS = "YOUR_ADMOB_INTERSTITIAL_ID_IOS";
+  static string admobRewardedVideoIOS = "YOUR_ADMOB_REWARDED_VIDEO_ID_IOS";
 
   public int timeToAds; 
   public int timeToRate;
@@ -40,7 +40,11 @@ public class AdsSettings : MonoBehaviour {
     }
 
     // init admob
+#if UNITY_IOS
+    MyAdmobScript.Initialize(admobInterstialIDIOS, admobBannerIDIOS, admobRewardedVideoIOS);
+#else
     MyAdmobScript.Initialize(admobInterstialIDAndroid, admobBannerIDAndroid, admobRewardedVideoAndroid);
+#endif
 
     // init chartboost
     ChartboostSDK.Chartboost.cacheRewardedVideo(ChartboostSDK.CBLocation.Default);
@@ -50,8 +54,7 @@ public class AdsSettings : MonoBehaviour {
   }
 
 	void Start () {
-		// The coin update relies on this lookup. A GameScene must exist when Start runs, or a
-		// later reward will find gs null.
+		// Each reward looks the GameScene up again, as a reloaded scene brings a new one
 		gs = FindObjectOfType<GameScene>();
 	}
 	
@@ -115,6 +118,7 @@ public class AdsSettings : MonoBehaviour {
   public static void handleCompletedRewardedVideo(int reward) {
     Debug.Log("velveren: Rewarded Video Complete Here!");
     // The reward argument is not used here. Every completed video adds 5 coins.
+    gs = FindObjectOfType<GameScene>();
     gs.UpdateCoinCount(5);
   }
 

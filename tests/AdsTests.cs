@@ -75,20 +75,23 @@ public class AdsTests : IDisposable {
   }
 
   [Fact]
-  public void RewardedVideoPaysFromEitherNetworkAndNothingWhenBothAreOut() {
+  public void RewardedVideoPaysTheCurrentSceneFromEitherNetworkAndNothingWhenBothAreOut() {
     AdsSettings.showRewardedVideoCombination();
     Assert.Contains("AdMob rewarded video shown", Printed());
     Assert.Equal(5, gs.coinCount);
 
+    // The scene is reloaded: its new GameScene takes the coins
+    UnityEngine.Object.Destroy(gs.gameObject);
+    GameScene next = Add<GameScene>();
     AdMobStandIn.HasAds = false;
     AdsSettings.showRewardedVideoCombination();
     Assert.Contains("Chartboost rewarded video shown", Printed());
-    Assert.Equal(10, gs.coinCount);
+    Assert.Equal(5, next.coinCount);
 
     Chartboost.hasAds = false;
     AdsSettings.showRewardedVideoCombination();
     Assert.Contains("fail to load rewarded video", Printed());
-    Assert.Equal(10, gs.coinCount);
+    Assert.Equal(5, next.coinCount);
   }
 
   [Fact]

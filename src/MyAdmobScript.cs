@@ -58,9 +58,6 @@ public class MyAdmobScript : MonoBehaviour {
     }
   }
 
-  static System.EventHandler<Reward> br;
-
-
   // Handle Rewarding Events
   internal static void HandleRewardBasedVideoRewarded(object sender, Reward args) {
     string type = args.Type;
